@@ -564,6 +564,8 @@ public class gameplay : MonoBehaviour {
             score.text = scorecount.ToString();
             buy.gameObject.SetActive(false);
             play.gameObject.SetActive(true);
+            prices.SetActive(false);
+            LockedBike.SetActive(false);
         }
         if (count == 5)
         {
@@ -623,8 +625,8 @@ public class gameplay : MonoBehaviour {
             purchasedcar1 = PlayerPrefs.GetInt("car1");
             scorecount = PlayerPrefs.GetInt("TotalScore");
             score.text = scorecount.ToString();
-            buy.gameObject.SetActive(false);
-            play.gameObject.SetActive(true);
+            buy.gameObject.SetActive(true);
+            play.gameObject.SetActive(false);
         }
         if (count == 2)
         {
@@ -632,8 +634,8 @@ public class gameplay : MonoBehaviour {
             purchasedcar2 = PlayerPrefs.GetInt("car2");
             scorecount = PlayerPrefs.GetInt("TotalScore");
             score.text = scorecount.ToString();
-            buy.gameObject.SetActive(false);
-            play.gameObject.SetActive(true);
+            buy.gameObject.SetActive(true);
+            play.gameObject.SetActive(false);
         }
         if (count == 3)
         {
@@ -641,8 +643,8 @@ public class gameplay : MonoBehaviour {
             purchasedcar3 = PlayerPrefs.GetInt("car3");
             scorecount = PlayerPrefs.GetInt("TotalScore");
             score.text = scorecount.ToString();
-            buy.gameObject.SetActive(false);
-            play.gameObject.SetActive(true);
+            buy.gameObject.SetActive(true);
+            play.gameObject.SetActive(false);
         }
         if (count == 4)
         {
@@ -650,8 +652,8 @@ public class gameplay : MonoBehaviour {
             purchasedcar4 = PlayerPrefs.GetInt("car4");
             scorecount = PlayerPrefs.GetInt("TotalScore");
             score.text = scorecount.ToString();
-            buy.gameObject.SetActive(false);
-            play.gameObject.SetActive(true);
+            buy.gameObject.SetActive(true);
+            play.gameObject.SetActive(false);
         }
         notEnoughscr.SetActive(false);
         maincanvas.enabled = true;

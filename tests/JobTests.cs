@@ -47,4 +47,31 @@ public class JobTests
 		Assert.True (Advertisement.isInitialized);
 		Assert.Equal (new[] { "StartApp starts", "StartApp loads an ad", "AdMob starts with YOUR_AD_MOB_ID and YOUR_AD_MOB_INTERSTITIAL_ID", "AdMob shows banner defaultBanner, SmartBanner at TOP_CENTER", "StartApp shows its splash" }, Logged ());
 	}
+
+	[Fact]
+	public void AFinishedVideoUnlocksTheShownBikeWithoutSpendingPoints ()
+	{
+		PlayerPrefs.SetInt ("TotalScore", 100);
+		gameplay garage = Program.OpenGarage ();
+		for (int i = 0; i < 4; i++)
+			garage.nextteam ();
+		garage.bikeselect ();
+		garage.watchVideo ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("car4"));
+		Assert.StartsWith ("score 100 | bike 4 | price 4,000 | shown: play back | main canvas on", Program.Screen (garage));
+	}
+
+	[Theory]
+	[InlineData (ShowResult.Skipped)]
+	[InlineData (ShowResult.Failed)]
+	public void ASkippedOrFailedVideoLeavesTheBikeLocked (ShowResult outcome)
+	{
+		Advertisement.outcome = outcome;
+		gameplay garage = Program.OpenGarage ();
+		garage.nextteam ();
+		garage.bikeselect ();
+		garage.watchVideo ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("car1"));
+		Assert.StartsWith ("score 0 | bike 1 | price 1,200 | shown: prices LockedBike buy next back | main canvas on", Program.Screen (garage));
+	}
 }
