@@ -23,6 +23,7 @@ public class JobTests
 		Application.platform = RuntimePlatform.Android;
 		Application.isEditor = false;
 		Application.requestedLevel = null;
+		Input.heldKeys.Clear ();
 		Time.frameCount = 0;
 		Advertisement.available = true;
 		Advertisement.outcome = ShowResult.Finished;
@@ -128,7 +129,6 @@ public class JobTests
 		Assert.Null (Application.requestedLevel);
 		Application.platform = RuntimePlatform.Android;
 		Program.Frame (garage);
-		Input.heldKeys.Clear ();
 		Assert.Equal ("MainMenu", Application.requestedLevel);
 	}
 
