@@ -136,9 +136,9 @@ public class gameplay : MonoBehaviour {
 
         
         // Each branch lerps from the camera's current position, so every frame covers a growing
-        // share of the remaining gap. startTime is set only in Start, so the fraction keeps
-        // rising. With journeyLength 10 and speed 2 it reaches 1 after 5 seconds, and from then on
-        // the camera snaps straight to whichever marker count selects.
+        // share of the remaining gap. startTime is set in Start and on each bike change, so with
+        // journeyLength 10 and speed 2 the fraction reaches 1 five seconds after the change, when
+        // the camera arrives at the marker that count selects.
         if (count == 1)
         {
             float distCovered = (Time.time - startTime) * speed;
@@ -216,6 +216,7 @@ public class gameplay : MonoBehaviour {
             back.SetActive(true);
             q = p - 1;
             count++;
+            startTime = Time.time;
             LockedBike.SetActive(false);
             if (count == 1&&purchasedcar1==0)
             {
@@ -307,6 +308,7 @@ public class gameplay : MonoBehaviour {
             p--;
             q = p + 1;
             count--;
+            startTime = Time.time;
             
             if (count == 0)
             {
