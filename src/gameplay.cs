@@ -613,15 +613,15 @@ public class gameplay : MonoBehaviour {
         maincanvas.enabled = true;
     }
     /// <summary>
-    /// Runs when the rewarded video is skipped or fails. No points are given. Afterwards the
-    /// not-enough screen is closed and the main canvas restored.
+    /// Runs when the rewarded video is skipped or fails. No points are given, and a bike already
+    /// owned stays owned. Afterwards the not-enough screen is closed and the main canvas restored.
     /// </summary>
     public void ifVideoNotWatched()
     {
         scorecount = PlayerPrefs.GetInt("TotalScore");
         purchasedcar1 = PlayerPrefs.GetInt("car1");
         buyCarCanv.SetActive(false);
-        if (count == 1)
+        if (count == 1 && purchasedcar1 == 0)
         {
             PlayerPrefs.SetInt("car1", 0);
             purchasedcar1 = PlayerPrefs.GetInt("car1");
@@ -630,7 +630,7 @@ public class gameplay : MonoBehaviour {
             buy.gameObject.SetActive(true);
             play.gameObject.SetActive(false);
         }
-        if (count == 2)
+        if (count == 2 && purchasedcar2 == 0)
         {
             PlayerPrefs.SetInt("car2", 0);
             purchasedcar2 = PlayerPrefs.GetInt("car2");
@@ -639,7 +639,7 @@ public class gameplay : MonoBehaviour {
             buy.gameObject.SetActive(true);
             play.gameObject.SetActive(false);
         }
-        if (count == 3)
+        if (count == 3 && purchasedcar3 == 0)
         {
             PlayerPrefs.SetInt("car3", 0);
             purchasedcar3 = PlayerPrefs.GetInt("car3");
@@ -648,7 +648,7 @@ public class gameplay : MonoBehaviour {
             buy.gameObject.SetActive(true);
             play.gameObject.SetActive(false);
         }
-        if (count == 4)
+        if (count == 4 && purchasedcar4 == 0)
         {
             PlayerPrefs.SetInt("car4", 0);
             purchasedcar4 = PlayerPrefs.GetInt("car4");

@@ -84,15 +84,21 @@ public class JobTests
 	[Theory]
 	[InlineData (ShowResult.Skipped)]
 	[InlineData (ShowResult.Failed)]
-	public void ASkippedOrFailedVideoLeavesTheBikeLocked (ShowResult outcome)
+	public void ASkippedOrFailedVideoLeavesALockedBikeLockedAndAnOwnedOneOwned (ShowResult outcome)
 	{
 		Advertisement.outcome = outcome;
+		PlayerPrefs.SetInt ("car2", 1);
 		gameplay garage = Program.OpenGarage ();
 		garage.nextteam ();
 		garage.bikeselect ();
 		garage.watchVideo ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("car1"));
 		Assert.StartsWith ("score 0 | bike 1 | price 1,200 | shown: prices LockedBike buy next back | main canvas on", Program.Screen (garage));
+		garage.nextteam ();
+		garage.buyflycar ();
+		garage.watchVideo ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("car2"));
+		Assert.StartsWith ("score 0 | bike 2 | price FREE | shown: play next back | main canvas on", Program.Screen (garage));
 	}
 
 	[Theory]
