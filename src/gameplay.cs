@@ -67,8 +67,8 @@ public class gameplay : MonoBehaviour {
 	int scorecount;
 	public float speed = 2;
     int i;
-    int p;
-    int q;
+    int shownBike;
+    int hiddenBike;
     // Use this for initialization
     void Start () 
 	{
@@ -204,17 +204,17 @@ public class gameplay : MonoBehaviour {
 		audio.Play ();
 	}
 	/// <summary>
-	/// Steps to the next bike. p and count advance together, and q is the bike being left. Each
-	/// branch sets the price, lock and button state for the bike now shown.
+	/// Steps to the next bike. shownBike and count advance together, and hiddenBike is the bike
+	/// being left. Each branch sets the price, lock and button state for the bike now shown.
 	/// </summary>
 	public void nextteam()
     {
         Play_ButtonClickSound();
-        if (p < 4||p==0)
+        if (shownBike < 4||shownBike==0)
         {
-            p++;
+            shownBike++;
             back.SetActive(true);
-            q = p - 1;
+            hiddenBike = shownBike - 1;
             count++;
             startTime = Time.time;
             LockedBike.SetActive(false);
@@ -291,22 +291,22 @@ public class gameplay : MonoBehaviour {
                 next.SetActive(false);
             }
             // Show the new bike before hiding the old one, so one bike is always active.
-            bikes[p].SetActive(true);
-            bikes[q].SetActive(false);
+            bikes[shownBike].SetActive(true);
+            bikes[hiddenBike].SetActive(false);
         }
     }
     /// <summary>
-    /// Steps to the previous bike, mirroring nextteam. It does nothing at index 0, so p and count
-    /// never go below 0.
+    /// Steps to the previous bike, mirroring nextteam. It does nothing at index 0, so shownBike and
+    /// count never go below 0.
     /// </summary>
     public void backteam()
     {
         Play_ButtonClickSound();
-        if (p >0)
+        if (shownBike >0)
         {
             
-            p--;
-            q = p + 1;
+            shownBike--;
+            hiddenBike = shownBike + 1;
             count--;
             startTime = Time.time;
             
@@ -398,8 +398,8 @@ public class gameplay : MonoBehaviour {
                 next.SetActive(true);
                 LockedBike.SetActive(false);
             }
-            bikes[p].SetActive(true);
-            bikes[q].SetActive(false);
+            bikes[shownBike].SetActive(true);
+            bikes[hiddenBike].SetActive(false);
         }
     }
 	public void buyflycar()
